@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class DisableIfLevel : MonoBehaviour {
+    public string Level;
+    
+    void Start()
+    {
+        // Hides the object once the current level has a score above zero.
+        if (DataManager.SavedData.Progress.CurrentLevel != null &&
+            DataManager.SavedData.Progress.CurrentLevel.Score > 0)   
+            gameObject.SetActive(false);
+    }
+}
