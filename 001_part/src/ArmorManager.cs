@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using RentaVia.GameData;
+using JackNiks.GameData;
 
 // manager per gestire le parti in 3d del player
 public class ArmorManager : MonoBehaviour {

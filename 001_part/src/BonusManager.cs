@@ -1,5 +1,5 @@
 using UnityEngine;
-using RentaVia.GameData;
+using JackNiks.GameData;
 
 // Manager per i bonus nel player
 public class BonusManager : MonoBehaviour {

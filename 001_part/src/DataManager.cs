@@ -14,7 +14,7 @@ public static class DataManager
 	/// </summary>
 	const int MAX_TUNING_POINTS = 32;
 	
-	public static RentaVia.GameData SavedData = new RentaVia.GameData();
+	public static JackNiks.GameData.GameData SavedData = new JackNiks.GameData.GameData();
 	public static Temp TempData = new Temp();
 	
 	public class Temp 
@@ -88,7 +88,7 @@ public static class DataManager
 			{
 				// This replaces SavedData entirely, and none of the first-run defaults below are
 				// applied.
-				SavedData = (RentaVia.GameData)serializer.Deserialize(stream, null, typeof(RentaVia.GameData));
+				SavedData = (JackNiks.GameData.GameData)serializer.Deserialize(stream, null, typeof(JackNiks.GameData.GameData));
 			}
 			
 			if (Debug.isDebugBuild) Debug.Log("Loading save file...");
@@ -98,7 +98,7 @@ public static class DataManager
 			if (Debug.isDebugBuild) Debug.Log("Initializing new save file...");
 
 			// save new game data
-			SavedData = new RentaVia.GameData();
+			SavedData = new JackNiks.GameData.GameData();
 
 			// On first run, options and stats are set up and then written at once, so the file
 			// exists on the next launch.

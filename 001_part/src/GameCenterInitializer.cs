@@ -1,8 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// Declares no members, so attaching it adds no behaviour.
+/// Initializes GameCenterManager, which authenticates the player, when it starts.
 /// </summary>
 public class GameCenterInitializer : MonoBehaviour
 {
+	void Start()
+	{
+		GameCenterManager.Instance.Initialize();
+	}
 }

@@ -17,7 +17,7 @@ public class HideOnRespawn : MonoBehaviour {
     {
         if (Action == ActionType.Hide)
             Target.SetActive(false);
-        else if (Action == ActionType.Hide)
+        else if (Action == ActionType.Show)
             Target.SetActive(true);
         else if (Action == ActionType.Animate)
             Target.animation.Play();

@@ -4,6 +4,8 @@ public interface IGameplayButton
 {
 	bool Press{get;set;}
 	bool Touched{get;set;}
+	void Enable();
+	void Disable();
 }
 
 public abstract class MobileButtonBase :MonoBehaviour,IGameplayButton

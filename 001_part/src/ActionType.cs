@@ -1,0 +1,9 @@
+/// <summary>
+/// What HideOnRespawn does to its target.
+/// </summary>
+public enum ActionType
+{
+	Hide,
+	Show,
+	Animate
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// The player states that PlayerSetState can switch to.
+/// </summary>
+public enum PlayerState
+{
+	Idle,
+	Running,
+	Cutscene
+}

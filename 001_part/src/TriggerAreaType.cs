@@ -1,0 +1,8 @@
+/// <summary>
+/// The shape a TriggerArea draws.
+/// </summary>
+public enum TriggerAreaType
+{
+	Box,
+	Sphere
+}

@@ -1,0 +1,5 @@
+// Replacement for NGUI: a text widget.
+public class UILabel : UIWidget
+{
+	public string text = "";
+}

@@ -1,0 +1,4 @@
+// Replacement for NGUI: a sprite stretched by its borders.
+public class UISlicedSprite : UISprite
+{
+}

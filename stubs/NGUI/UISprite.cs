@@ -1,0 +1,5 @@
+// Replacement for NGUI: a widget showing one sprite of an atlas, by name.
+public class UISprite : UIWidget
+{
+	public string spriteName = "";
+}

@@ -1,0 +1,12 @@
+// Stand-in for the Unity engine's Social API: the local player.
+using System;
+
+namespace UnityEngine.SocialPlatforms
+{
+    public interface ILocalUser
+    {
+        bool authenticated { get; }
+
+        void Authenticate(Action<bool> callback);
+    }
+}
