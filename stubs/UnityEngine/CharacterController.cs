@@ -5,8 +5,6 @@ namespace UnityEngine
 {
     public class CharacterController : Collider
     {
-        static GameObject floor;
-
         public Vector3 center;
         public float height = 2f;
         public float radius = 0.5f;
@@ -24,9 +22,7 @@ namespace UnityEngine
             transform.position = position;
             if (isGrounded)
             {
-                if (floor == null)
-                    floor = Host.Prefab("Floor");
-                var hit = new ControllerColliderHit { gameObject = floor, point = position, normal = Vector3.up };
+                var hit = new ControllerColliderHit { gameObject = Host.Floor, point = position, normal = Vector3.up };
                 gameObject.SendMessage("OnControllerColliderHit", hit, SendMessageOptions.DontRequireReceiver);
             }
             return collisionFlags;

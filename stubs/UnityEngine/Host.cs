@@ -25,7 +25,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly Dictionary<string, Object> resources = new Dictionary<string, Object>();
         internal static readonly List<string> levels = new List<string>();
-        static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
+        static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>(StringComparer.OrdinalIgnoreCase);
         static readonly Dictionary<string, MethodInfo[]> methods = new Dictionary<string, MethodInfo[]>();
         static List<Routine> routines = new List<Routine>();
         static List<KeyValuePair<Object, double>> doomed = new List<KeyValuePair<Object, double>>();
@@ -33,6 +33,17 @@ namespace UnityEngine
         internal static string pendingLevel;
         internal static double time;
         internal static int frame;
+
+        static GameObject floor;
+
+        /// <summary>
+        /// The flat ground at y = 0 that CharacterController.Move stands on; the host may give it
+        /// another name or layer.
+        /// </summary>
+        public static GameObject Floor
+        {
+            get { return floor ?? (floor = Prefab("Floor")); }
+        }
 
         /// <summary>
         /// Set by Application.Quit.
@@ -44,7 +55,7 @@ namespace UnityEngine
         /// </summary>
         public static void RegisterLevel(string name, Action builder)
         {
-            if (!levels.Contains(name))
+            if (!builders.ContainsKey(name))
                 levels.Add(name);
             builders[name] = builder;
         }
@@ -96,8 +107,8 @@ namespace UnityEngine
             foreach (GameObject go in SceneObjects())
                 if (go.transform.parent == null && !go.keepOnLoad)
                     DestroyNow(go);
-            Application.loadedLevelName = name;
-            Application.loadedLevel = levels.IndexOf(name);
+            Application.loadedLevel = levels.FindIndex(level => string.Equals(level, name, StringComparison.OrdinalIgnoreCase));
+            Application.loadedLevelName = levels[Application.loadedLevel];
             Build(builders[name]);
         }
 
@@ -166,6 +177,7 @@ namespace UnityEngine
             routines.Clear();
             doomed.Clear();
             resources.Clear();
+            floor = null;
             pendingLevel = null;
             time = 0;
             Time.timeScale = 1f;
