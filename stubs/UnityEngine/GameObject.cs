@@ -145,9 +145,14 @@ namespace UnityEngine
 
         public void BroadcastMessage(string methodName, SendMessageOptions options)
         {
-            SendMessage(methodName, null, options);
+            BroadcastMessage(methodName, null, options);
+        }
+
+        public void BroadcastMessage(string methodName, object value, SendMessageOptions options)
+        {
+            SendMessage(methodName, value, options);
             foreach (Transform child in transform.children.ToArray())
-                child.gameObject.BroadcastMessage(methodName, options);
+                child.gameObject.BroadcastMessage(methodName, value, options);
         }
 
         /// <summary>
