@@ -1,0 +1,18 @@
+// A receiver that counts the messages that signal chains send to its object.
+using UnityEngine;
+
+public class SignalCounter : MonoBehaviour
+{
+	public int Count;
+	public int Toggles;
+
+	void OnSignalSent()
+	{
+		Count++;
+	}
+
+	void ToggleAndDestroy()
+	{
+		Toggles++;
+	}
+}
