@@ -296,6 +296,13 @@ public class SignalTests : GameTest
 		Assert.False(Managers.Level.IsCutscene);
 		Assert.True(player.SM.InState(PlayerRunningState.Instance));
 
+		Transform view = Camera.mainCamera.transform;
+		controller.ShakeScreen(0.5f);
+		Frames(0.2f);
+		Assert.True(Vector3.Angle(new Vector3(0, 0, 1), view.rotation * new Vector3(0, 0, 1)) > 0.01f);
+		Frames(0.4f);
+		Assert.Equal(0f, Vector3.Angle(new Vector3(0, 0, 1), view.rotation * new Vector3(0, 0, 1)), 2);
+
 		controller.ActivateObject(0);
 		Assert.NotNull(GameObject.Find("Ladder"));
 		controller.FadeFromCamera(0.5f);

@@ -13,11 +13,6 @@ public abstract class UITweener : MonoBehaviour
 	bool playing;
 	float lastTime;
 
-	public float tweenFactor
-	{
-		get { return factor; }
-	}
-
 	public void Play(bool forward)
 	{
 		direction = forward ? 1f : -1f;
