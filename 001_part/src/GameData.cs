@@ -8,13 +8,13 @@ namespace JackNiks.GameData
 	[ProtoContract]
 	public class GameData
 	{
-		[ProtoMember(1)]
+		[ProtoMember(1, IsRequired = true)]
 		public PlayerBonus Bonus = new PlayerBonus();
-		[ProtoMember(2)]
+		[ProtoMember(2, IsRequired = true)]
 		public GameOptions Options = new GameOptions();
-		[ProtoMember(3)]
+		[ProtoMember(3, IsRequired = true)]
 		public GameProgress Progress = new GameProgress();
-		[ProtoMember(4)]
+		[ProtoMember(4, IsRequired = true)]
 		public GameStatistics Statistics = new GameStatistics();
 		
 		/// <summary>
