@@ -51,7 +51,8 @@ namespace UnityEngine
         public static bool QuitRequested { get; internal set; }
 
         /// <summary>
-        /// Adds a level in build order, with the builder that makes its objects.
+        /// Adds a level in build order, with the builder that makes its objects. Level names match
+        /// without regard to case.
         /// </summary>
         public static void RegisterLevel(string name, Action builder)
         {
