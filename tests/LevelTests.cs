@@ -480,8 +480,14 @@ public class LevelTests : GameTest
 		Frames(0.5f);
 		Assert.True(player.transform.position.x > x);
 
+		AudioSource bgm = GameObject.Find("BGM").GetComponent<AudioSource>();
 		GameObject.Find("Managers").BroadcastMessage("OnApplicationPause", true, SendMessageOptions.DontRequireReceiver);
 		Assert.Equal(LevelState.Paused, Managers.Level.CurrentState);
+		GameObject.Find("Managers").BroadcastMessage("OnApplicationPause", false, SendMessageOptions.DontRequireReceiver);
+		Assert.True(bgm.isPaused);
+		Touches.Tap(button);
+		Assert.True(bgm.isPlaying);
+		Touches.Tap(button);
 		Touches.Tap(GameObject.Find("RestartButton"));
 		Host.Step(Frame);
 		Assert.NotSame(player, Managers.Cache.Player);

@@ -56,6 +56,8 @@ public class SignalTests : GameTest
 		Assert.True(jump.GetComponent<Collider>().enabled);
 		Assert.True(Find<Collider>("RollButton").enabled);
 		Assert.False(Find<Collider>("BulletButton").enabled);
+		Host.Step(Frame);
+		Assert.Equal(-10f, Camera.mainCamera.transform.position.z);
 	}
 
 	[Fact]
@@ -257,6 +259,7 @@ public class SignalTests : GameTest
 		Frames(2);
 		Assert.Equal(new Vector3(50, 5, 0), player.transform.position);
 		Assert.Equal(50f, Camera.mainCamera.transform.position.x, 0);
+		Assert.Equal(-10f, Camera.mainCamera.transform.position.z);
 		Frames(1);
 		Assert.True(player.SM.InState(PlayerFallingState.Instance));
 		Assert.False(Managers.Level.IsCutscene);
@@ -275,8 +278,9 @@ public class SignalTests : GameTest
 			scene.Data = new InteractiveItemArgs { Message = "" };
 			scene.Item = Scenes.Clips(Scenes.Object("Hatch"), "open").gameObject;
 			scene.CameraTarget = Scenes.Object("Roof").transform;
-			controller = Scenes.Fader("Director", null).gameObject.AddComponent<CutsceneController>();
-			controller.BlackScreen = controller.GetComponent<TweenColor>();
+			controller = Scenes.Object("Director").AddComponent<CutsceneController>();
+			controller.BlackScreen = Scenes.Fader("BlackScreen", null);
+			controller.BlackScreen.eventReceiver = controller.gameObject;
 			controller.ActivableObjects = new[] { Scenes.Hidden("Ladder") };
 		});
 		Player player = Managers.Cache.Player;
@@ -308,7 +312,6 @@ public class SignalTests : GameTest
 		controller.FadeFromCamera(0.5f);
 		Frames(0.6f);
 		Assert.False(controller.BlackScreen.gameObject.activeSelf);
-		controller.gameObject.SetActive(true);
 		controller.LoadLevel("02");
 		Host.RegisterLevel("02", () => { });
 		Frames(1.1f);

@@ -25,6 +25,7 @@ public class FollowCamera : MonoBehaviour
 		Vector3 position = transform.position;
 		position.x = Mathf.Lerp(position.x, desired.x, Springness.x);
 		position.y = Mathf.Lerp(position.y, desired.y, Springness.y);
+		position.z = desired.z;
 		transform.position = position;
 	}
 	

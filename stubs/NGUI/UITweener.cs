@@ -1,11 +1,12 @@
 // Replacement for NGUI: the base of the tweens. A tween moves its factor from 0 to 1 (forward) or
 // back over duration seconds of real time, so it plays while the game is paused; at the end it
-// sends callWhenFinished to its object.
+// sends callWhenFinished to eventReceiver.
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
 {
 	public float duration = 1f;
+	public GameObject eventReceiver;
 	public string callWhenFinished;
 
 	float factor;
@@ -47,8 +48,8 @@ public abstract class UITweener : MonoBehaviour
 		if (factor == (direction > 0f ? 1f : 0f))
 		{
 			playing = false;
-			if (!string.IsNullOrEmpty(callWhenFinished))
-				SendMessage(callWhenFinished, SendMessageOptions.DontRequireReceiver);
+			if (eventReceiver != null && !string.IsNullOrEmpty(callWhenFinished))
+				eventReceiver.SendMessage(callWhenFinished, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 
