@@ -4,15 +4,9 @@ using UnityEngine;
 public class SignalCounter : MonoBehaviour
 {
 	public int Count;
-	public int Toggles;
 
 	void OnSignalSent()
 	{
 		Count++;
-	}
-
-	void ToggleAndDestroy()
-	{
-		Toggles++;
 	}
 }

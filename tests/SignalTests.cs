@@ -117,7 +117,6 @@ public class SignalTests : GameTest
 			ActivateOnSignal toggle = Scenes.Object("Toggle").AddComponent<ActivateOnSignal>();
 			toggle.Toggle = true;
 			toggle.Objects = new[] { hammer };
-			hammer.AddComponent<SignalCounter>();
 
 			ScreenShakerTrigger shaker = Scenes.Add<ScreenShakerTrigger>("Quake");
 			shaker.Delay = 0.5f;
@@ -142,10 +141,13 @@ public class SignalTests : GameTest
 		Frames(1.1f);
 		Assert.Equal(new Vector2(0.1f, 0.45f), cam.Springness);
 
-		Touches.Enter(GameObject.Find("Hammer"), player);
-		Assert.True(GameObject.Find("Hammer").animation.IsPlaying("smash"));
+		GameObject hammer = GameObject.Find("Hammer");
+		Touches.Enter(hammer, player);
+		Assert.True(hammer.animation.IsPlaying("smash"));
 		GameObject.Find("Toggle").SendMessage("OnSignal");
-		Assert.Equal(1, Find<SignalCounter>("Hammer").Toggles);
+		Assert.False(hammer.activeSelf);
+		GameObject.Find("Toggle").SendMessage("OnSignal");
+		Assert.True(hammer.activeSelf);
 
 		Touches.Enter(GameObject.Find("Quake"), player);
 		Frames(0.6f);

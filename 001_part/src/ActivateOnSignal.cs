@@ -14,8 +14,7 @@ public class ActivateOnSignal : SignalBase
 	{
 		foreach(GameObject obj in Objects)
 		{
-			// With Toggle set, Enable is ignored, and ToggleAndDestroy is broadcast to each object
-			// and its children.
+			// With Toggle set, Enable is ignored, and each object switches to the other state.
 			if (!Toggle)
 			{
 				// Signal is going to decide enabled flag
@@ -23,7 +22,7 @@ public class ActivateOnSignal : SignalBase
 			}
 			else
 			{
-				obj.BroadcastMessage("ToggleAndDestroy", SendMessageOptions.DontRequireReceiver);	
+				obj.SetActive(!obj.activeSelf);
 			}
 		}
 	}
