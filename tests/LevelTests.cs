@@ -144,7 +144,7 @@ public class LevelTests : GameTest
 		Assert.Equal(1, Stat("GStars"));
 		Assert.Equal(1, DataManager.SavedData.Statistics.GetTempStat("GStars"));
 		Assert.Equal("ItemSound", GameObject.Find("SE1").GetComponent<AudioSource>().clip.name);
-		Assert.NotNull(GameObject.Find("FText100(Clone)"));
+		GameObject text = GameObject.Find("FText100(Clone)0");
 		Host.Step(Frame);
 		Assert.Null(GameObject.Find("Star"));
 
@@ -152,7 +152,9 @@ public class LevelTests : GameTest
 		Assert.Equal(350, Managers.Score.TotalPoints);
 		Assert.Equal(3, Managers.Score.Stars);
 		Assert.Equal(1, Stat("SStars"));
-		Assert.NotNull(GameObject.Find("FText250(Clone)"));
+		Assert.NotNull(GameObject.Find("FText250(Clone)0"));
+		Frames(2.1f);
+		Assert.False(text.activeSelf);
 	}
 
 	[Fact]
@@ -269,12 +271,8 @@ public class LevelTests : GameTest
 	[Fact]
 	public void FloatingTextsThroughLightSpawner()
 	{
-		GameObject text = null;
 		PlayLevel(() =>
 		{
-			text = GameObject.Find("GUI").GetComponent<GUIManager>().FText;
-			LightSpawner spawner = Scenes.Add<LightSpawner>("Spawner");
-			spawner.caches = new[] { new LightSpawner.ObjectCache { prefab = text, cacheSize = 2 } };
 			ItemPickable note = Scenes.Add<ItemPickable>("Note");
 			note.Data = new InteractiveItemArgs { Message = "Nice!", Points = 5 };
 			Scenes.Set(note, "_interaction", InteractionType.Take);
@@ -288,11 +286,12 @@ public class LevelTests : GameTest
 		Frames(1.9f);
 		Assert.False(shown.activeSelf);
 
-		GameObject a = LightSpawner.Spawn(text, Vector3.zero, Quaternion.identity);
-		GameObject b = LightSpawner.Spawn(text, Vector3.zero, Quaternion.identity);
-		GameObject c = LightSpawner.Spawn(text, Vector3.zero, Quaternion.identity);
-		Assert.NotSame(a, b);
-		Assert.True(c == a || c == b);
+		GameObject text = Find<GUIManager>("GUI").FText;
+		var spawned = new System.Collections.Generic.HashSet<GameObject>();
+		for (int i = 0; i < 10; i++)
+			spawned.Add(LightSpawner.Spawn(text, Vector3.zero, Quaternion.identity));
+		Assert.Equal(10, spawned.Count);
+		Assert.Contains(LightSpawner.Spawn(text, Vector3.zero, Quaternion.identity), spawned);
 	}
 
 	[Fact]
@@ -426,28 +425,11 @@ public class LevelTests : GameTest
 		Assert.False(DataManager.TempData.LoadGarage);
 	}
 
-	static GameObject pauseLayout;
-
-	static void PauseMenu()
-	{
-		GameObject menu = Scenes.Object("PauseMenu");
-		UIButtonPlayAnimation play = menu.AddComponent<UIButtonPlayAnimation>();
-		play.target = Scenes.Clips(menu, "pause-in");
-		play.clipName = "pause-in";
-		PauseMenuPanel panel = menu.AddComponent<PauseMenuPanel>();
-		panel.RestartButton = Scenes.Button("RestartButton", menu);
-		panel.GarageButton = Scenes.Button("GarageButton", menu);
-		panel.MainMenuButton = Scenes.Button("MainMenuButton", menu);
-		CurrentLevelOnPause level = Scenes.Add<CurrentLevelOnPause>("LevelName", menu);
-		level.LevelLabel = Scenes.Add<UILabel>("LevelLabel", menu);
-		level.Layout = pauseLayout = Scenes.Hidden("PauseLayout");
-		Scenes.Add<UIPanel>("Tutorial").gameObject.AddComponent<DisablePanelOnPause>();
-	}
-
 	[Fact]
 	public void Pause()
 	{
-		Player player = PlayLevel(PauseMenu);
+		Player player = PlayLevel();
+		GameObject pauseLayout = Find<CurrentLevelOnPause>("LevelName").Layout;
 		Frames(0.5f);
 		GameObject button = GameObject.Find("PlayPauseButton");
 		Touches.Tap(button);
@@ -459,7 +441,7 @@ public class LevelTests : GameTest
 		Assert.True(menu["pause-in"].speed > 0);
 		Assert.True(pauseLayout.activeSelf);
 		Assert.Equal("01", Find<UILabel>("LevelLabel").text);
-		Assert.False(Find<UIPanel>("Tutorial").enabled);
+		Assert.False(Find<UIPanel>("BottomPanel").enabled);
 		Assert.True(Find<UISlicedSprite>("BlackScreen").enabled);
 		AudioSource bgs = GameObject.Find("BGS").GetComponent<AudioSource>();
 		Assert.True(bgs.isPlaying && bgs.loop && bgs.clip.name == "BGSNoise");
@@ -474,7 +456,7 @@ public class LevelTests : GameTest
 		Assert.Equal(1f, Time.timeScale);
 		Assert.True(menu["pause-in"].speed < 0);
 		Assert.False(pauseLayout.activeSelf);
-		Assert.True(Find<UIPanel>("Tutorial").enabled);
+		Assert.True(Find<UIPanel>("BottomPanel").enabled);
 		Assert.False(Find<UISlicedSprite>("BlackScreen").enabled);
 		Assert.False(bgs.isPlaying);
 		Frames(0.5f);
@@ -498,7 +480,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void PauseFromIdleResumesIdle()
 	{
-		PlayLevel(PauseMenu, false);
+		PlayLevel(null, false);
 		Managers.Level.ChangeState(LevelState.Paused);
 		Assert.False(GameObject.Find("BGM").GetComponent<AudioSource>().isPaused);
 		Managers.Level.ChangeState(LevelState.Resumed);

@@ -168,6 +168,12 @@ public class MenuTests : GameTest
 		DataManager.LoadGameData();
 		GameOptions options = DataManager.SavedData.Options;
 		Assert.Equal(new object[] { 3, 1, false, 2, false }, new object[] { options.GraphicQuality, options.FPS, options.AudioEnabled, options.Difficulty, options.RandomizeTraps });
+
+		AudioListener.volume = 1;
+		QualitySettings.SetQualityLevel(0, true);
+		LoadMenu();
+		Assert.Equal(0f, AudioListener.volume);
+		Assert.Equal(2, QualitySettings.GetQualityLevel());
 	}
 
 	[Fact]

@@ -28,14 +28,6 @@ public class OnlineTests : GameTest
 		Touches.Tap(GameObject.Find("ContinueButton"));
 		Assert.Equal(1, PlayGameServices.Increments["YOUR_ACHIEVEMENT_ID"]);
 
-		Host.RegisterLevel("Menu", () =>
-		{
-			Scenes.Menu();
-			StatsPanel stats = Scenes.Add<StatsPanel>("Stats");
-			stats.Achievements = Scenes.Button("AchievementsButton", stats.gameObject);
-			stats.Scores = Scenes.Button("ScoresButton", stats.gameObject);
-			stats.Logout = Scenes.Button("LogoutButton", stats.gameObject);
-		});
 		PlayGameServices.signOut();
 		Host.Load("Menu");
 		Assert.True(PlayGameServices.isSignedIn());
@@ -44,7 +36,8 @@ public class OnlineTests : GameTest
 		Touches.Tap(GameObject.Find("ScoresButton"));
 		Assert.True(PlayGameServices.isSignedIn());
 
-		Host.Build(() => Scenes.Add<GameCenterInitializer>("GameCenter"));
+		Assert.False(Social.localUser.authenticated);
+		Host.Load("Logo");
 		Host.Step(Frame);
 		Assert.True(Social.localUser.authenticated);
 		GameCenterManager center = GameCenterManager.Instance;

@@ -167,7 +167,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Destroys every object and forgets coroutines, timers and time, for a fresh start.
+        /// Destroys every object and forgets coroutines, timers, time and the signed-in player, for a
+        /// fresh start.
         /// </summary>
         public static void Reset()
         {
@@ -183,6 +184,7 @@ namespace UnityEngine
             time = 0;
             Time.timeScale = 1f;
             QuitRequested = false;
+            Social.localUser = new LocalUser();
             Application.loadedLevelName = null;
             Application.loadedLevel = -1;
         }

@@ -10,7 +10,7 @@ namespace UnityEngine
     {
         internal static readonly Dictionary<string, double> progress = new Dictionary<string, double>();
 
-        public static ILocalUser localUser { get; } = new LocalUser();
+        public static ILocalUser localUser { get; internal set; } = new LocalUser();
 
         public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
         {
