@@ -23,6 +23,7 @@ public abstract class GameTest : IDisposable
 		PlayGameServices.Increments.Clear();
 		PlayGameServices.Scores.Clear();
 		AudioListener.volume = 1;
+		QualitySettings.SetQualityLevel(2, true);
 		Scenes.RegisterAll();
 	}
 
