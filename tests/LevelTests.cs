@@ -49,6 +49,13 @@ public class LevelTests : GameTest
 		Assert.Equal(2f, player.Controller.height);
 		Assert.False(player.Effects.BallRenderer[0].enabled);
 		Assert.Equal(1, Stat("Rolls"));
+		Touches.Press(roll, true);
+		Frames(0.1f);
+		Touches.Press(roll, false);
+		Touches.Press(jump, true);
+		Host.Step(Frame);
+		Assert.True(player.SM.InState(PlayerJumpingState.Instance));
+		Touches.Press(jump, false);
 
 		Frames(2);
 		Assert.InRange(Camera.mainCamera.transform.position.x - player.transform.position.x, -5, 0);

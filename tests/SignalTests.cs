@@ -94,6 +94,10 @@ public class SignalTests : GameTest
 		{
 			GameObject start = Scenes.Object("Intro");
 			start.AddComponent<SendSignalOnStart>();
+			SendMessageOnSignal message = start.AddComponent<SendMessageOnSignal>();
+			message.Targets = new GameObject[0];
+			message.Message = "OnSignalSent";
+			start.AddComponent<SignalCounter>();
 			Scenes.Clips(start, "swing");
 			AnimateOnSignal swing = start.AddComponent<AnimateOnSignal>();
 			swing.AnimationName = "swing";
@@ -125,6 +129,7 @@ public class SignalTests : GameTest
 		}, false);
 		Player player = Managers.Cache.Player;
 		Assert.True(GameObject.Find("Intro").animation.IsPlaying("swing"));
+		Assert.Equal(1, Find<SignalCounter>("Intro").Count);
 		Assert.True(player.SM.InState(PlayerCutsceneState.Instance));
 		Assert.Equal(": 0000", Find<UILabel>("JumpsLabel").text);
 
@@ -219,7 +224,9 @@ public class SignalTests : GameTest
 
 		GameObject missed = GameObject.Find("MissedRamp");
 		Touches.Enter(missed, player);
-		missed.SendMessage("OnTriggerExit");
+		missed.SendMessage("OnTriggerExit", Find<Collider>("CheckPoint"));
+		Assert.False(player.SM.InState(PlayerFallingState.Instance));
+		missed.SendMessage("OnTriggerExit", player.collider);
 		Assert.True(player.SM.InState(PlayerFallingState.Instance));
 		Assert.False(player.GetComponent<iTween>().enabled);
 		Assert.Equal(1, DataManager.SavedData.Statistics.GetStat("TricksFailed"));
@@ -348,7 +355,7 @@ public class SignalTests : GameTest
 		Assert.False(cam.enabled);
 		Frames(1.1f);
 		Assert.Equal("03", Application.loadedLevelName);
-		Assert.Equal("01", DataManager.SavedData.Progress.CurrentLevel.Name);
+		Assert.Equal("03", DataManager.SavedData.Progress.CurrentLevel.Name);
 	}
 
 	static Elicopter Heli()

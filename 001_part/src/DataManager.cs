@@ -149,10 +149,10 @@ public static class DataManager
 		// Start updating progress
 		bool newLevelCompleted;
 		
-		// Check if player is on easy mode
-		bool isEasyMode = SavedData.Options.Difficulty == 2 ? true : false;
+		// Check if player is on hard mode
+		bool isHardMode = SavedData.Options.Difficulty == 2 ? true : false;
 		
-		SavedData.Progress.SetCurrentLevelCompleted(levelArgs.NextLevel, out newLevelCompleted, Managers.Score.TotalPoints, Managers.Score.Stars, SavedData.Options.Difficulty, isEasyMode);
+		SavedData.Progress.SetCurrentLevelCompleted(levelArgs.NextLevel, out newLevelCompleted, Managers.Score.TotalPoints, Managers.Score.Stars, SavedData.Options.Difficulty, isHardMode);
 		
 		// Decide what to do with points for garage update
 		if (newLevelCompleted)

@@ -62,8 +62,8 @@ public class FollowCamera : MonoBehaviour
 		transform.position = position + offset;
 	}
 	
-	public void Shake ()
+	public void Shake (Vector3 power, float seconds)
 	{
-		iTween.ShakePosition(gameObject, new Vector3(2, 2, 2), 1);
+		iTween.ShakePosition(gameObject, power, seconds);
 	}
 }

@@ -17,7 +17,7 @@ public class LoadLevelOnTrigger : MonoBehaviour {
             // The main camera component stays off during the wait.
             Managers.Cache.MainCamera.enabled = false;
              
-            DataManager.SavedData.Progress.SetOrCreateCurrentLevel("01");
+            DataManager.SavedData.Progress.SetOrCreateCurrentLevel(LevelName);
             yield return new WaitForSeconds(Delay);
             if (WithLoading)
                 Application.LoadLevel("loading");

@@ -9,6 +9,8 @@ public class Logo : MonoBehaviour
 	public TweenColor BlackScreen;	
 	public int FPS = 60;
 	
+	private bool loading;
+	
 	void Awake()
 	{
 		// The frame rate target is set once here; ScorePanel doubles its star delay when it is 30.
@@ -88,6 +90,11 @@ public class Logo : MonoBehaviour
 	
 	public IEnumerator LoadDataAndMenu()
 	{
+		// Only the first tap or the end of the intro loads the menu.
+		if (loading)
+			yield break;
+		loading = true;
+		
 		// Data is loaded first, so the GameStarted stat is raised on the loaded statistics.
 		DataManager.LoadGameData();
 		

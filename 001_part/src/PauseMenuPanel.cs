@@ -15,7 +15,7 @@ public class PauseMenuPanel : MonoBehaviour
 		
 		Managers.Level.LevelStatePaused += OnLevelStatePaused;
 		Managers.Level.LevelStateResumed += OnLevelStateResumed;
-		Managers.Level.LevelStateResumed += OnLevelStateCompleted;
+		Managers.Level.LevelStateCompleted += OnLevelStateCompleted;
 
         PauseMenu = GetComponent< UIButtonPlayAnimation >();
 	}
@@ -69,6 +69,6 @@ public class PauseMenuPanel : MonoBehaviour
 	{
 		Managers.Level.LevelStatePaused -= OnLevelStatePaused;
 		Managers.Level.LevelStateResumed -= OnLevelStateResumed;	
-		Managers.Level.LevelStateResumed -= OnLevelStateCompleted;
+		Managers.Level.LevelStateCompleted -= OnLevelStateCompleted;
 	}
 }

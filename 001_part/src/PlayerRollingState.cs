@@ -39,13 +39,13 @@ public class PlayerRollingState : IState<Player>
 			}
 			if (player.IsControllable) {
 				// Holding button 1 keeps rolling and shows the ball unless UsingToppa is set.
-				// Releasing it returns to running.
+				// Releasing it jumps when a jump can start, else returns to running.
 				if (Managers.Input.Button1.Press) {
 					player.Roll();
 					if (! player.Effects.UsingToppa) {
 						player.Effects.ShowBall(true);
 					}
-				} else if (Managers.Input.Button1.Press && !player.SM.InState(PlayerTrickState.Instance)) {
+				} else if (player.CanJump() && !player.SM.InState(PlayerTrickState.Instance)) {
 					player.SM.ChangeState(PlayerJumpingState.Instance);
 				} else {
 					player.SM.ChangeState(PlayerRunningState.Instance);

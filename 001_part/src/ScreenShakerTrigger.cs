@@ -18,7 +18,7 @@ public class ScreenShakerTrigger : MonoBehaviour {
         {
             yield return new WaitForSeconds(Delay);
             Managers.Audio.PlayEarthquakeSound();
-            Managers.Cache.MainCamera.Shake();
+            Managers.Cache.MainCamera.Shake(Power, Duration);
             if (ActivateTarget)
                 ActivateTarget.SetActive(true);
             

@@ -10,7 +10,7 @@ public class SendMessageOnSignal : SignalBase
 	
 	GameObject cachedGameObject;
 
-	void Start ()
+	void Awake ()
 	{
 		cachedGameObject = gameObject;
 	}

@@ -14,17 +14,20 @@ public class SendTrickSignal : MonoBehaviour
 
 	void OnTriggerEnter(Collider hit)
 	{
-		// canBeFired stays true only while a collider remains inside the trigger.
+		// canBeFired stays true only while the player remains inside the trigger.
 		if (hit.CompareTag("Player"))
 		{
 			canBeFired = true;
 		}
 	}
 	
-	void OnTriggerExit ()
+	void OnTriggerExit (Collider hit)
 	{
-		// Leaving without firing counts as a failed trick. Tweens stop, the player drops into the
-		// falling state, and TricksFailed goes up.
+		// The player leaving without firing counts as a failed trick. Tweens stop, the player drops
+		// into the falling state, and TricksFailed goes up.
+		if (!hit.CompareTag("Player"))
+			return;
+		
 		canBeFired = false;
 		
 		if (!fired)
