@@ -98,23 +98,16 @@ public class BulletManager : MonoBehaviour
         // in ground when the player is running, we need to take advance of actual frame rate to slow the game.
         if (Managers.Cache.Player.SM.InState(PlayerTrickState.Instance))
         {
-            float multipliedSlow, resSlow;
             // In the trick state at 60 fps or more, timeScale equals slow; below that it is
             // doubled, so 0.5 becomes 1.0.
             if (Application.targetFrameRate >= 60)
             {
-                multipliedSlow = slow / 1;
-                Time.timeScale = multipliedSlow;
-                resSlow = multipliedSlow;
+                Time.timeScale = slow;
             }
             else   // for 30 frames or others
             {
-                multipliedSlow = slow * 2;
-                Time.timeScale = multipliedSlow;
-                resSlow = multipliedSlow;
+                Time.timeScale = slow * 2;
             }
-
-            Time.timeScale = resSlow;
         }
         else
         {

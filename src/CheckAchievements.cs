@@ -177,7 +177,7 @@ public class CheckAchievements : MonoBehaviour
             #endregion Now you tube!           
 
             //each time the method is called, report Score for the last level
-            PlayGameServices.submitScore("LEADERBOARD_ID_TOTAL_REACH_LEVELS", (long)int.Parse(DataManager.SavedData.Progress.PreviousLevel.Name));
+            PlayGameServices.submitScore("LEADERBOARD_ID_TOTAL_REACH_LEVELS", int.Parse(DataManager.SavedData.Progress.PreviousLevel.Name));
         }
     }
 

@@ -29,8 +29,7 @@ public class HUDFPS : MonoBehaviour {
         if( timeleft <= 0.0 ) {
             // display two fractional digits (f2 format)
             float fps = accum/frames;
-            string format = System.String.Format("{0:F2} FPS",fps);
-            Label.text = format;
+            Label.text = System.String.Format("{0:F2} FPS",fps);
             
             // Below 10 is red, below 29.5 yellow, otherwise green.
             if(fps < 10)

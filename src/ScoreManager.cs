@@ -95,9 +95,9 @@ public class ScoreManager : MonoBehaviour {
 	{
 		// Example with MaxScore 200: 198 or more gives 3 stars, 132 or more gives 2, less gives 1.
 		// With MaxScore 0, any non-negative total gives 3.
-		if (TotalPoints >= (float)MaxScore * 0.99){
+		if (TotalPoints >= MaxScore * 0.99){
 			this.Stars = 3;
-		} else if (TotalPoints >= (float)MaxScore * 0.66) {
+		} else if (TotalPoints >= MaxScore * 0.66) {
 			this.Stars = 2;
 		} else {
 			this.Stars = 1;
