@@ -31,7 +31,7 @@ public class ArmorManager : MonoBehaviour {
 		Player.Dead -= OnPlayerDead;
 	}
 
-	private void OnPlayerDead (string arg1, UnityEngine.Vector3 arg2)
+	private void OnPlayerDead (string name, UnityEngine.Vector3 position)
 	{
 		DisableArmor();
 	}

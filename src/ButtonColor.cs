@@ -18,15 +18,15 @@ public class ButtonColor : MonoBehaviour
 		HandleGuiModeButtonGuiChanged(DataManager.SavedData.Options.OpacityGUI);
 	}
 	
-	void HandleGuiModeButtonGuiChanged(int obj)
+	void HandleGuiModeButtonGuiChanged(int mode)
 	{
 		// Mode 1 follows 6 in the cycle, so it shows the target again after modes 5 or 6 hid it.
-		if(obj==1 && Target.gameObject.activeSelf==false)
+		if(mode==1 && Target.gameObject.activeSelf==false)
 		{
 			Target.gameObject.SetActive(true);
 		}
 		
-		switch(obj)
+		switch(mode)
 		{
 		case 1:
 				rest.a=0.1f;

@@ -139,7 +139,7 @@ public class LevelManager : MonoBehaviour {
 	#endregion
 	
 	// evento trokka quando si arriva alla fine del livello
-	private void OnGoalReached(object e, NextLevelArgs levelArgs)
+	private void OnGoalReached(object sender, NextLevelArgs levelArgs)
 	{
 		DataManager.UpdateSavedData(levelArgs);
 		ChangeState(LevelState.Completed);
